@@ -2,6 +2,8 @@ using System;
 using System.ComponentModel;
 using UnityEngine;
 
+public delegate void SROptionsPropertyChanged(object sender, string propertyName);
+
 public partial class SROptions
 {
     public event SROptionsPropertyChanged PropertyChanged;

@@ -8,7 +8,7 @@ namespace UnityCommon.Steamworks
     public static class SteamLanguageCode
     {
         public const string AR = "arabic";
-        public const string BG = "buglarian";
+        public const string BG = "bulgarian";
         public const string ZH_CN = "schinese";
         public const string ZH_TW = "tchinese";
         public const string CS = "czech";
@@ -26,7 +26,7 @@ namespace UnityCommon.Steamworks
         public const string NO = "norwegian";
         public const string PL = "polish";
         public const string PT = "portuguese";
-        public const string PT_BR = "brazillian";
+        public const string PT_BR = "brazilian";
         public const string RO = "romanian";
         public const string RU = "russian";
         public const string ES = "spanish";

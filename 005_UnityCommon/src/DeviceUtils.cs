@@ -31,6 +31,15 @@ namespace UnityCommon
             }
         }
 
+        /// <summary>
+        /// The game's platform code hands in the device that every call goes through.
+        /// </summary>
+        public void SetDevice(DevicePlatform device)
+        {
+            _device = device;
+            Init();
+        }
+
         private void Init()
         {
             if (_device != null)

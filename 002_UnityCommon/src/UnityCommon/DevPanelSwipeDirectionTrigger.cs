@@ -1,0 +1,10 @@
+namespace UnityCommon
+{
+	public enum DevPanelSwipeDirectionTrigger
+	{
+		Up,
+		Down,
+		Left,
+		Right
+	}
+}

@@ -1,0 +1,22 @@
+namespace UnityCommon
+{
+    /// <summary>
+    /// A plain object that exists once, made on first use of Instance.
+    /// </summary>
+    public class Singleton<T> where T : class, new()
+    {
+        private static T _instance;
+
+        public static T Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = new T();
+                }
+                return _instance;
+            }
+        }
+    }
+}
