@@ -1,5 +1,5 @@
 // The start: plays the engine's part (a fresh persistent data folder, the components and assets made
-// through the stand-in engine) and calls each job once, the way a game or the debug panel does.
+// through the stand-in engine) and calls each feature once, the way a game or the debug panel does.
 using System;
 using System.IO;
 using System.Text;
