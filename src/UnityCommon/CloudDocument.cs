@@ -71,7 +71,7 @@ namespace UnityCommon {
 
         public void ResolveConflict()
         {
-            Service<CloudStorageService>.Instance.ResolveConfict(this);
+            Service<CloudStorageService>.Instance.ResolveConflict(this);
         }
 
         public void Delete()

@@ -47,7 +47,7 @@ namespace UnityCommon {
         /// <summary>
         /// The game has put the chosen copy in data: it goes to the local save file and the cloud.
         /// </summary>
-        public void ResolveConfict(CloudDocument document)
+        public void ResolveConflict(CloudDocument document)
         {
             document.isBusy = true;
             File.WriteAllBytes(document.localSavePath, document.data);
