@@ -36,9 +36,7 @@ public partial class SROptions
 
     private static string BuildJson()
     {
-        var strings = CreateConsoleDump();
-
-        return Json.Serialize(strings);
+        return Json.Serialize(CreateConsoleDump());
     }
 
     private static IList<IList<string>> CreateConsoleDump()

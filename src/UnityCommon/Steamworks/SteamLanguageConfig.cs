@@ -19,8 +19,6 @@ namespace UnityCommon.Steamworks
         /// </summary>
         void Reset()
         {
-            languageMap = new SerializableSteamLanguageDictionary();
-
             languageMap = GetDefaultLanguageMapping();
         }
 
