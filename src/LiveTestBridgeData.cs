@@ -1,7 +1,7 @@
 using UnityCommon;
 
 /// <summary>
-/// .Bridges whatever data needed to be shared between scenes from the LiveTest Server
+/// Bridges whatever data needed to be shared between scenes from the LiveTest Server
 /// </summary>
 public class LiveTestBridgeData : Singleton<LiveTestBridgeData>
 {
@@ -16,7 +16,7 @@ public class LiveTestBridgeData : Singleton<LiveTestBridgeData>
     public static bool LIVE_TEST_ENABLED = false;
 
     /// <summary>
-    /// Whether or not to reboot the game .before executing
+    /// Whether or not to reboot the game before executing
     /// </summary>
     public static bool LIVE_TEST_REBOOT_GAME = false;
 
